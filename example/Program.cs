@@ -88,10 +88,11 @@ static class Program {
 		Transform stars = win.transform.GetChild(1);
 		Console.WriteLine(stars.GetComponent<Text>().text + ", stars: " + stars.GetChild(0).GetComponent<Image>().sprite + ", " + stars.GetChild(1).GetComponent<Image>().sprite + ", " + stars.GetChild(2).GetComponent<Image>().sprite);
 		Console.WriteLine("saved " + GameLoad._STATUSSTAGE0 + ": " + PlayerPrefs.GetString(GameLoad._STATUSSTAGE0));
+		// Its button, whose handler is not in the files, hides it through UICButton.
 		UICButton.instance.showPopupWin(false);
 		Scene.until(() => win.sw == 0);
 		Console.WriteLine("hidden: active " + win.gameObject.active + ", GamePlay.act " + GamePlay.act);
-		// Another clear, on the mode's last stage.
+		// Another clear, on the mode's last stage (set here rather than chosen on the map again).
 		GameLoad.Level = GameLoad.maxStage[0] - 1;
 		UICButton.instance.popupWin = Scene.win();
 		UICButton.instance.showPopupWin(true);

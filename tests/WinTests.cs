@@ -43,17 +43,11 @@ public class WinTests : SceneTest {
 
 	[Fact]
 	public void theLastStageUnlocksNothingAndShowsHome () {
-		PlayerPrefs.SetString(GameLoad._STATUSSTAGE0, "0,1");
-		GameLoad.maxStage[0] = 2;
-		try {
-			play(1);
-			PopupWinCtr w = win(3);
-			Assert.Equal("0,5", PlayerPrefs.GetString(GameLoad._STATUSSTAGE0));
-			Assert.Equal("home", w.transform.GetChild(5).GetComponent<Image>().sprite.name);
-			Assert.True(w.transform.GetChild(6).gameObject.active);
-		} finally {
-			GameLoad.maxStage[0] = 30;
-		}
+		play(GameLoad.maxStage[0] - 1);
+		PopupWinCtr w = win(3);
+		Assert.EndsWith(",0,5", PlayerPrefs.GetString(GameLoad._STATUSSTAGE0));
+		Assert.Equal("home", w.transform.GetChild(5).GetComponent<Image>().sprite.name);
+		Assert.True(w.transform.GetChild(6).gameObject.active);
 	}
 
 	[Theory]
