@@ -65,7 +65,7 @@ public class SqrCtr : MonoBehaviour {
 	
 	void PickBlock() {
 	
-			if ( sw == 1 ) {
+			if ( sw == 1 && ob != null ) {
 		
 				ob.GetComponent<BlockCtr>().PickUp();
 			

@@ -69,6 +69,12 @@ public class GridTests : SceneTest {
 		Color c = q.transform.GetChild(0).GetComponent<SpriteRenderer>().color;
 		Assert.Equal(1, q.GetComponent<SqrCtr>().sw);
 		Assert.Equal(new[] { 255f, 201, 69 }, new[] { c.r * 255, c.g * 255, c.b * 255 }, (x, y) => System.Math.Abs(x - y) < 0.01);
+		// Outside mark mode a marked square holds no block, so a left click leaves it marked.
+		GamePlay.instance.fuckMode = false;
+		Scene.click(q, 0);
+		Assert.Equal(1, q.GetComponent<SqrCtr>().sw);
+		Assert.Equal("", sounds.ToString());
+		GamePlay.instance.fuckMode = true;
 		Scene.click(q, 1);
 		Assert.Equal(0, q.GetComponent<SqrCtr>().sw);
 		Assert.Equal(new Color(1, 1, 1, 1), q.transform.GetChild(0).GetComponent<SpriteRenderer>().color);
